@@ -1,0 +1,99 @@
+using System.Collections.Generic;
+using System.Linq;
+
+using Autodesk.Revit;
+using Autodesk.Revit.DB;
+
+using CoreNodeModels;
+
+using Dynamo.Graph.Nodes;
+using Dynamo.Utilities;
+
+using DSRevitNodesUI;
+
+using Newtonsoft.Json;
+
+using Orchid.Notifications;
+using Orchid.RevitProject.Common;
+
+namespace Orchid.E.RevitProject.Parameters
+{
+    /// <summary>
+    /// Node definition.
+    /// </summary>
+    [NodeCategory("Orchid—Revit Project.Parameters.Definition.Query")]
+    [NodeName("Parameter Definitions")]
+    [NodeDescription("Parameter definitions in currrent document.")]
+    [OutPortDescriptions("Parameter definition as Orchid type.")]
+    [IsDesignScriptCompatible]
+    public class ParameterDefinition : RevitDropDownBase
+    {
+        #region internal properties
+
+        /// <summary>
+        /// Out-port name.
+        /// </summary>
+        private const string OutputName = "Definition";
+
+        #endregion
+
+        #region constructors
+
+        /// <summary>
+        /// Initialize a new instance of the class.
+        /// </summary>
+        public ParameterDefinition() : base(OutputName)
+        { }
+
+        /// <summary>
+        /// Populate class via serialization.
+        /// </summary>
+        /// <param name="inPorts">In-ports.</param>
+        /// <param name="outPorts">Out-ports.</param>
+        [JsonConstructor]
+        public ParameterDefinition(IEnumerable<PortModel> inPorts,
+                                   IEnumerable<PortModel> outPorts) : base(
+            OutputName,
+            inPorts,
+            outPorts)
+        { }
+
+        #endregion
+
+        #region methods
+
+        /// <summary>
+        /// Populate the drop-down list.
+        /// </summary>
+        protected override SelectionState PopulateItemsCore(string currentSelection)
+        {
+            Items.Clear();
+
+            Autodesk.Revit.DB.Document document = Orchid.RevitProject.Common.Document.InitProjectDocument(doc: null);
+
+            var filter = new ElementClassFilter(typeof(ParameterElement));
+
+            FilteredElementCollector collector = new FilteredElementCollector(document).WherePasses(filter);
+
+            IEnumerable<InternalDefinition> definitions = collector.OfType<ParameterElement>()
+                                                                   .Select(x => x.GetDefinition());
+
+            if (!definitions.Any())
+            {
+                Items.Add(new DynamoDropDownItem(DynamoExtensible.NoTypesFound, null));
+
+                SelectedIndex = 0;
+
+                return SelectionState.Restore;
+            }
+
+            Items = definitions.Select(x => new DynamoDropDownItem(x.Name, x)).ToObservableCollection();
+
+            SelectedIndex = 0;
+
+            return SelectionState.Done;
+        }
+
+        #endregion
+    }
+}
