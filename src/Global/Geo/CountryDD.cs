@@ -45,7 +45,7 @@ namespace Orchid.E.Common.Global
 			var cultures = CultureInfo.GetCultures(CultureTypes.AllCultures).Where(x => x.Name != string.Empty);
 			if (!cultures.Any())
 			{
-				Items.Add(new DynamoDropDownItem(Notifications.DynamoExtensible.NoTypesFound, null));
+				Items.Add(new DynamoDropDownItem(Notifications.DynamoExt.NoTypesFound, null));
 				SelectedIndex = 0;
 				return SelectionState.Restore;
 			}

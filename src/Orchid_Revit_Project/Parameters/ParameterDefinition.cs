@@ -80,7 +80,7 @@ namespace Orchid.E.RevitProject.Parameters
 
             if (!definitions.Any())
             {
-                Items.Add(new DynamoDropDownItem(DynamoExtensible.NoTypesFound, null));
+                Items.Add(new DynamoDropDownItem(DynamoExt.NoTypesFound, null));
 
                 SelectedIndex = 0;
 

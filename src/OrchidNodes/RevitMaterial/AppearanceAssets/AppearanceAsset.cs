@@ -5,7 +5,6 @@ using Orchid.RevitProject.Common;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using CoreNodeModels;
-using OrchidRBAPI;
 #pragma warning disable 1591
 
 namespace Orchid.E.RevitMaterial
@@ -16,7 +15,7 @@ namespace Orchid.E.RevitMaterial
     [OutPortDescriptions("Appearance asset as Dynamo type")]
     [IsDesignScriptCompatible]
 
-    public class AppearanceAsset : GenericElementDropDown
+    public class AppearanceAsset : RevitElementByClassDD
     {
         const string OutputName = "AppearanceAsset";
 

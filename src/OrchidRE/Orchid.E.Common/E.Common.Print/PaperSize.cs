@@ -93,7 +93,7 @@ namespace Orchid.E.Common.Print
 
             if (!sizeNames.Any())
             {
-                Items.Add(new CoreNodeModels.DynamoDropDownItem(DynamoExtensible.NoTypesFound, null));
+                Items.Add(new CoreNodeModels.DynamoDropDownItem(DynamoExt.NoTypesFound, null));
                 SelectedIndex = 0;
                 return SelectionState.Restore;
             }

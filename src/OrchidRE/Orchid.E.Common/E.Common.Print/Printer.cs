@@ -33,7 +33,7 @@ namespace Orchid.E.Common.Print
             var items = PrinterSettings.InstalledPrinters.Cast<string>().ToList();
             if (!items.Any())
             {
-                Items.Add(new CoreNodeModels.DynamoDropDownItem(DynamoExtensible.NoTypesFound, null));
+                Items.Add(new CoreNodeModels.DynamoDropDownItem(DynamoExt.NoTypesFound, null));
                 SelectedIndex = 0;
                 return SelectionState.Restore;
             }
@@ -45,7 +45,7 @@ namespace Orchid.E.Common.Print
 
         public override IEnumerable<AssociativeNode> BuildOutputAst(List<AssociativeNode> inputAstNodes)
         {
-            if (Items.Count == 0 || Items[0].Name == DynamoExtensible.NoTypesFound || SelectedIndex == -1)
+            if (Items.Count == 0 || Items[0].Name == DynamoExt.NoTypesFound || SelectedIndex == -1)
             {
                 return new[]
                 {

@@ -302,7 +302,7 @@ namespace Orchid.E.RevitProject.Common
 
             if (!c.Any())
             {
-                Items.Add(new DynamoDropDownItem(DynamoExtensible.NoTypesFound, null));
+                Items.Add(new DynamoDropDownItem(DynamoExt.NoTypesFound, null));
                 SelectedIndex = 0;
                 return SelectionState.Restore;
             }
@@ -341,7 +341,7 @@ namespace Orchid.E.RevitProject.Common
 
             if (!c.Any())
             {
-                Items.Add(new DynamoDropDownItem(DynamoExtensible.NoTypesFound, null));
+                Items.Add(new DynamoDropDownItem(DynamoExt.NoTypesFound, null));
                 SelectedIndex = 0;
                 return SelectionState.Restore;
             }

@@ -40,7 +40,7 @@ namespace Orchid.E.Common.PDFexport
 
             if (!settings.Any())
             {
-                Items.Add(new DynamoDropDownItem(Resources.Notification.InvalidType, null));
+                Items.Add(new DynamoDropDownItem(Notifications.DynamoExt.NoTypesFound, null));
 
                 SelectedIndex = 0;
 

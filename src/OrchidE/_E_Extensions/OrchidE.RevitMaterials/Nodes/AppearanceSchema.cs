@@ -10,7 +10,7 @@ namespace Orchid.E.RevitMaterial
     [NodeDescription("Dropdown for appearance schema")]
     [OutPortDescriptions("Appearance schema as string")]
     [IsDesignScriptCompatible]
-    public class AppearanceSchema : GenericStringEnumerationDropDown
+    public class AppearanceSchema : StringDD
     {
         private const string OutputName = "Schema";
 

@@ -10,7 +10,7 @@ namespace Orchid.E.RevitMaterial
     [NodeName("Asset Behavior")]
     [NodeDescription("Dropdown for asset behavior")]
     [OutPortDescriptions("Asset behavior as Dynamo type")]
-    public class AssetBehavior : GenericEnumerationDropDown
+    public class AssetBehavior : EnumerationDD
     {
         private const string OutputName = "Behavior";
 

@@ -12,7 +12,6 @@ using Dynamo.Graph.Workspaces;
 using Dynamo.Utilities;
 using Orchid.Notifications;
 using CoreNodeModels;
-using OrchidRBAPI;
 #pragma warning disable 1591
 
 namespace Orchid.E.RevitProject.Common
@@ -23,7 +22,7 @@ namespace Orchid.E.RevitProject.Common
     [OutPortDescriptions("CAD link as Dynamo type")]
     [IsDesignScriptCompatible]
 
-    public class LinkedCad : GenericElementDropDown
+    public class LinkedCad : RevitElementByClassDD
     {
         const string OutputName = "Link";
         public LinkedCad()

@@ -13,7 +13,6 @@ using Dynamo.Graph.Workspaces;
 using Dynamo.Utilities;
 using Orchid.Notifications;
 using CoreNodeModels;
-using OrchidRBAPI;
 #pragma warning disable 1591
 
 namespace Orchid.E.RevitProject.Common

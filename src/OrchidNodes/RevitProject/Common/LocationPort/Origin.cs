@@ -11,7 +11,6 @@ using Dynamo.Graph.Workspaces;
 using Dynamo.Utilities;
 using Orchid.Notifications;
 using CoreNodeModels;
-using OrchidRBAPI;
 using System.Collections.Generic;
 using System.Linq;
 #pragma warning disable 1591

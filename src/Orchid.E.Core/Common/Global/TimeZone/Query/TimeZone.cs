@@ -34,7 +34,7 @@ namespace Orchid.E.Common.Global
 
             if (!TimeZones.Any())
             {
-                Items.Add(new DynamoDropDownItem(Resources.Notification.InvalidType, null));
+                Items.Add(new DynamoDropDownItem(Notifications.DynamoExt.NoTypesFound, null));
 
                 SelectedIndex = 0;
 

@@ -13,22 +13,24 @@ using System.Linq;
 
 namespace Orchid.E.Internals
 {
-    public abstract class GenericElementDropDown : RevitDropDownBase
+    public abstract class RevitElementByClassDD : RevitDropDownBase
     {
-        public GenericElementDropDown(string name, Type elementKind) : base(name)
+        public RevitElementByClassDD(string outputName, Type type) : base(outputName)
         {
-            ElementKind = elementKind;
+            ElementKind = type;
             PopulateDropDownItems();
         }
 
         [JsonConstructor]
-        public GenericElementDropDown(string name, Type elementKind, IEnumerable<PortModel> inPorts, IEnumerable<PortModel> outPorts) : base(name, inPorts, outPorts)
+        public RevitElementByClassDD(string outputName, Type type, IEnumerable<PortModel> inPorts, IEnumerable<PortModel> outPorts) : base(outputName, inPorts, outPorts)
         {
-            ElementKind = elementKind;
+            ElementKind = type;
             PopulateDropDownItems();
         }
 
         private Type ElementKind { get; set; }
+
+        protected IEnumerable<Element> ElementCollection { get; set; }
 
         protected override DSDropDownBase.SelectionState PopulateItemsCore(string currentSelection)
         {
@@ -38,7 +40,7 @@ namespace Orchid.E.Internals
 
         public void PopulateDropDownItems()
         {
-            if (ElementKind != null)
+            if (ElementKind != null || ElementCollection != null)
             {
                 Items.Clear();
 
@@ -47,14 +49,14 @@ namespace Orchid.E.Internals
                 {
                     throw new Exception(Notifications.DynamoExt.NoActiveDocumentFound);
                 }
-                var elements = new FilteredElementCollector(doc).WherePasses(new ElementClassFilter(ElementKind));
+                var elements = ElementCollection ?? new FilteredElementCollector(doc).WherePasses(new ElementClassFilter(ElementKind));
                 if (!elements.Any())
                 {
                     Items.Add(new DynamoDropDownItem(Notifications.DynamoExt.NoTypesFound, null));
                 }
                 else
                 {
-                    if (ElementKind.FullName == typeof(RebarHookType).FullName)
+                    if (ElementKind?.FullName == typeof(RebarHookType).FullName)
                     {
                         Items.Add(new DynamoDropDownItem(Notifications.DynamoExt.None, null));
                     }

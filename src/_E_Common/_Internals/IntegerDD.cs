@@ -9,16 +9,16 @@ using System.Linq;
 
 namespace Orchid.E.Internals
 {
-    public abstract class GenericIntEnumerationDropDown : RevitDropDownBase
+    public abstract class IntegerDD : RevitDropDownBase
     {
-        public GenericIntEnumerationDropDown(string name, Dictionary<string, object> customEnum) : base(name)
+        public IntegerDD(string name, Dictionary<string, object> customEnum) : base(name)
         {
             CustomEnum = customEnum;
             PopulateDropDownItems();
         }
 
         [JsonConstructor]
-        public GenericIntEnumerationDropDown(string name, Dictionary<string, object> customEnum, IEnumerable<PortModel> inPorts, IEnumerable<PortModel> outPorts)
+        public IntegerDD(string name, Dictionary<string, object> customEnum, IEnumerable<PortModel> inPorts, IEnumerable<PortModel> outPorts)
             : base(name, inPorts, outPorts)
         {
             CustomEnum = customEnum;
@@ -59,9 +59,11 @@ namespace Orchid.E.Internals
                     AstFactory.BuildAssignment(GetAstIdentifierForOutputIndex(0), AstFactory.BuildNullNode())
                 };
             }
-            var assocNode = AstFactory.BuildIntNode((int)Items[SelectedIndex].Item);
+            var assocNode = BuildValueNode(Items[SelectedIndex].Item);
             var itemAssign = AstFactory.BuildAssignment(GetAstIdentifierForOutputIndex(0), assocNode);
             return new List<AssociativeNode>() { itemAssign };
         }
+
+        protected virtual AssociativeNode BuildValueNode(object value) => AstFactory.BuildIntNode((int)value);
     }
 }

@@ -4,29 +4,28 @@ using Dynamo.Graph.Nodes;
 using Dynamo.Utilities;
 using Newtonsoft.Json;
 using ProtoCore.AST.AssociativeAST;
-using System;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace Orchid.E.Internals
 {
-    public abstract class GenericEnumerationDropDown : RevitDropDownBase
+    public abstract class StringDD : RevitDropDownBase
     {
-        public GenericEnumerationDropDown(string name, Type enumerationType) : base(name)
+        public StringDD(string name, Dictionary<string, object> customEnum) : base(name)
         {
-            EnumerationType = enumerationType;
+            CustomEnum = customEnum;
             PopulateDropDownItems();
         }
 
         [JsonConstructor]
-        public GenericEnumerationDropDown(string name, Type enumerationType, IEnumerable<PortModel> inPorts, IEnumerable<PortModel> outPorts) 
+        public StringDD(string name, Dictionary<string, object> customEnum, IEnumerable<PortModel> inPorts, IEnumerable<PortModel> outPorts)
             : base(name, inPorts, outPorts)
         {
-            EnumerationType = enumerationType;
+            CustomEnum = customEnum;
             PopulateDropDownItems();
         }
 
-        private Type EnumerationType { get; set; }
+        private Dictionary<string, object> CustomEnum { get; set; }
 
         protected override DSDropDownBase.SelectionState PopulateItemsCore(string currentSelection)
         {
@@ -36,11 +35,11 @@ namespace Orchid.E.Internals
 
         public void PopulateDropDownItems()
         {
-            if (EnumerationType != null)
+            if (CustomEnum != null)
             {
                 Items.Clear();
 
-                Items = Enum.GetNames(EnumerationType).Select(x => new DynamoDropDownItem(x, Enum.Parse(EnumerationType, x))).ToObservableCollection();
+                Items = CustomEnum.Select(x => new DynamoDropDownItem(x.Key, x.Value.ToString())).ToObservableCollection();
             }
         }
 
@@ -48,7 +47,7 @@ namespace Orchid.E.Internals
         {
             if (Items.Count == 0 || Items.Count == -1)
             {
-                if (EnumerationType != null && Enum.GetNames(EnumerationType).Length > 0)
+                if (CustomEnum != null && CustomEnum.Count > 0)
                 {
                     PopulateItems();
                 }
@@ -60,7 +59,7 @@ namespace Orchid.E.Internals
                     AstFactory.BuildAssignment(GetAstIdentifierForOutputIndex(0), AstFactory.BuildNullNode())
                 };
             }
-            var assocNode = AstFactory.BuildStringNode(Items[SelectedIndex].Name);
+            var assocNode = AstFactory.BuildStringNode((string)Items[SelectedIndex].Item);
             var itemAssign = AstFactory.BuildAssignment(GetAstIdentifierForOutputIndex(0), assocNode);
             return new List<AssociativeNode>() { itemAssign };
         }

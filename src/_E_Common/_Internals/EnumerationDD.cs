@@ -4,28 +4,29 @@ using Dynamo.Graph.Nodes;
 using Dynamo.Utilities;
 using Newtonsoft.Json;
 using ProtoCore.AST.AssociativeAST;
+using System;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace Orchid.E.Internals
 {
-    public abstract class GenericStringEnumerationDropDown : RevitDropDownBase
+    public abstract class EnumerationDD : RevitDropDownBase
     {
-        public GenericStringEnumerationDropDown(string name, Dictionary<string, object> customEnum) : base(name)
+        public EnumerationDD(string outputName, Type type) : base(outputName)
         {
-            CustomEnum = customEnum;
+            EnumerationType = type;
             PopulateDropDownItems();
         }
 
         [JsonConstructor]
-        public GenericStringEnumerationDropDown(string name, Dictionary<string, object> customEnum, IEnumerable<PortModel> inPorts, IEnumerable<PortModel> outPorts)
-            : base(name, inPorts, outPorts)
+        public EnumerationDD(string outputName, Type type, IEnumerable<PortModel> inPorts, IEnumerable<PortModel> outPorts) 
+            : base(outputName, inPorts, outPorts)
         {
-            CustomEnum = customEnum;
+            EnumerationType = type;
             PopulateDropDownItems();
         }
 
-        private Dictionary<string, object> CustomEnum { get; set; }
+        private Type EnumerationType { get; set; }
 
         protected override DSDropDownBase.SelectionState PopulateItemsCore(string currentSelection)
         {
@@ -35,11 +36,11 @@ namespace Orchid.E.Internals
 
         public void PopulateDropDownItems()
         {
-            if (CustomEnum != null)
+            if (EnumerationType != null)
             {
                 Items.Clear();
 
-                Items = CustomEnum.Select(x => new DynamoDropDownItem(x.Key, x.Value.ToString())).ToObservableCollection();
+                Items = Enum.GetNames(EnumerationType).Select(x => new DynamoDropDownItem(x, Enum.Parse(EnumerationType, x))).ToObservableCollection();
             }
         }
 
@@ -47,7 +48,7 @@ namespace Orchid.E.Internals
         {
             if (Items.Count == 0 || Items.Count == -1)
             {
-                if (CustomEnum != null && CustomEnum.Count > 0)
+                if (EnumerationType != null && Enum.GetNames(EnumerationType).Length > 0)
                 {
                     PopulateItems();
                 }
@@ -59,7 +60,7 @@ namespace Orchid.E.Internals
                     AstFactory.BuildAssignment(GetAstIdentifierForOutputIndex(0), AstFactory.BuildNullNode())
                 };
             }
-            var assocNode = AstFactory.BuildStringNode((string)Items[SelectedIndex].Item);
+            var assocNode = AstFactory.BuildStringNode(Items[SelectedIndex].Name);
             var itemAssign = AstFactory.BuildAssignment(GetAstIdentifierForOutputIndex(0), assocNode);
             return new List<AssociativeNode>() { itemAssign };
         }
