@@ -263,15 +263,41 @@ namespace Autodesk.Revit.DB
         public string Name { get; }
     }
 
-    /// <summary>Reads the paper sizes from the printer driver, through System.Drawing's PrinterSettings.</summary>
+    /// <summary>
+    /// Reads the paper sizes from the printer driver through System.Drawing's PrinterSettings, each time in an
+    /// application domain of its own: Mono's PrinterSettings fills one cached list for every printer it reads.
+    /// </summary>
     public class PrintManager
     {
         private string printerName;
 
         public void SelectNewPrintDriver(string strDriverName) { printerName = strDriverName; }
 
-        public IEnumerable<PaperSize> PaperSizes => new PrinterSettings { PrinterName = printerName }.PaperSizes
-            .Cast<System.Drawing.Printing.PaperSize>().Select(x => new PaperSize(x.PaperName)).ToList();
+        public IEnumerable<PaperSize> PaperSizes
+        {
+            get
+            {
+                var setup = new AppDomainSetup { ApplicationBase = Path.GetDirectoryName(typeof(PrintManager).Assembly.Location) };
+                var domain = AppDomain.CreateDomain(nameof(PaperSizes), null, setup);
+                try
+                {
+                    domain.SetData("printer", printerName);
+                    domain.DoCallBack(ReadPaperSizes);
+                    return ((string[])domain.GetData("sizes")).Select(x => new PaperSize(x)).ToList();
+                }
+                finally
+                {
+                    AppDomain.Unload(domain);
+                }
+            }
+        }
+
+        private static void ReadPaperSizes()
+        {
+            var domain = AppDomain.CurrentDomain;
+            var sizes = new PrinterSettings { PrinterName = (string)domain.GetData("printer") }.PaperSizes;
+            domain.SetData("sizes", sizes.Cast<System.Drawing.Printing.PaperSize>().Select(x => x.PaperName).ToArray());
+        }
     }
 
     public enum MaterialFunctionAssignment { None, Structure, Substrate, Insulation, Finish1, Finish2, Membrane, StructuralDeck }
