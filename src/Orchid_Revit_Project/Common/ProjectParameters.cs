@@ -46,7 +46,7 @@ namespace Orchid.E.RevitProject.Common
             return new FilteredElementCollector(document).WherePasses(filter)
                                                          .Where(x =>
                                                                     x.GetType() != typeof(SharedParameterElement) &&
-                                                                    x.GetType() != typeof(GlobalParameter));
+                                                                    x.GetType() != typeof(Autodesk.Revit.DB.GlobalParameter));
         }
 
         #endregion

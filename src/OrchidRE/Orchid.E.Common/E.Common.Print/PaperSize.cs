@@ -47,6 +47,7 @@ namespace Orchid.E.Common.Print
 
             if (InPorts.Any(x => x.Connectors.Count == 0))
             {
+                input = null;
                 Items.Clear();
                 return;
             }
@@ -56,7 +57,7 @@ namespace Orchid.E.Common.Print
 
             if (input == null)
                 Items.Clear();
-            else if (oldInput == null) PopulateItems();
+            else if (oldInput != input) PopulateItems();
         }
 
         private string GetInput()

@@ -42,7 +42,7 @@ namespace Orchid.E.RevitProject.Common
 
             Autodesk.Revit.DB.Document _document = Orchid.RevitProject.Common.Document.Current.WrappedType;
 
-            List<ProjectLocation> location = _document.ProjectLocations.Cast<ProjectLocation>().ToList();
+            List<Autodesk.Revit.DB.ProjectLocation> location = _document.ProjectLocations.Cast<Autodesk.Revit.DB.ProjectLocation>().ToList();
 
             if (!location.Any())
             {
