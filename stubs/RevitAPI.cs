@@ -86,7 +86,7 @@ namespace Autodesk.Revit.DB
 
     public class ParameterElement : Element
     {
-        public InternalDefinition GetDefinition() => new InternalDefinition(Name);
+        public InternalDefinition GetDefinition() => new InternalDefinition(Name, Id);
     }
 
     public class SharedParameterElement : ParameterElement { }
@@ -100,12 +100,19 @@ namespace Autodesk.Revit.DB
 
     public class InternalDefinition : Definition
     {
-        internal InternalDefinition(string name) : base(name) { }
+        internal InternalDefinition(string name, ElementId id) : base(name) { Id = id; }
+        public ElementId Id { get; }
     }
 
     public class ExternalDefinition : Definition
     {
-        internal ExternalDefinition(string name, DefinitionGroup ownerGroup) : base(name) { OwnerGroup = ownerGroup; }
+        internal ExternalDefinition(Guid guid, string name, DefinitionGroup ownerGroup) : base(name)
+        {
+            GUID = guid;
+            OwnerGroup = ownerGroup;
+        }
+
+        public Guid GUID { get; }
         public DefinitionGroup OwnerGroup { get; }
     }
 
@@ -148,7 +155,7 @@ namespace Autodesk.Revit.DB
         /// <summary>Stand-in only: adds a workset of that kind.</summary>
         public Workset AddWorkset(string name, WorksetKind kind)
         {
-            var workset = new Workset(name, kind);
+            var workset = new Workset(new WorksetId(Worksets.Count + 1), name, kind);
             Worksets.Add(workset);
             return workset;
         }
@@ -202,14 +209,22 @@ namespace Autodesk.Revit.DB
 
     public enum WorksetKind { OtherWorkset, UserWorkset, FamilyWorkset, StandardWorkset, ViewWorkset }
 
+    public class WorksetId
+    {
+        public WorksetId(int id) { IntegerValue = id; }
+        public int IntegerValue { get; }
+    }
+
     public class Workset
     {
-        internal Workset(string name, WorksetKind kind)
+        internal Workset(WorksetId id, string name, WorksetKind kind)
         {
+            Id = id;
             Name = name;
             Kind = kind;
         }
 
+        public WorksetId Id { get; }
         public string Name { get; }
         public WorksetKind Kind { get; }
     }
@@ -416,7 +431,7 @@ namespace Autodesk.Revit.ApplicationServices
                 else if (columns[0] == "PARAM")
                 {
                     var group = groups[columns[5]];
-                    group.Definitions.Add(new Autodesk.Revit.DB.ExternalDefinition(columns[2], group));
+                    group.Definitions.Add(new Autodesk.Revit.DB.ExternalDefinition(Guid.Parse(columns[1]), columns[2], group));
                 }
             }
             return new Autodesk.Revit.DB.DefinitionFile(groups.Values);

@@ -65,28 +65,32 @@ namespace Orchid.E.Tests
         public void ElementsByCollectionListWhatTheNodeCollects()
         {
             var document = Open();
-            var template = document.Add(new View { Name = "Plan Template", IsTemplate = true, ViewType = Autodesk.Revit.DB.ViewType.FloorPlan });
-            document.Add(new View { Name = "3D Template", IsTemplate = true, ViewType = Autodesk.Revit.DB.ViewType.ThreeD });
-            document.Add(new View { Name = "Level 1", ViewType = Autodesk.Revit.DB.ViewType.FloorPlan });
+            var parameter = document.Add(new ParameterElement { Name = "Room Finish" });
+            document.Add(new SharedParameterElement { Name = "Fire Rating" });
+            document.Add(new Autodesk.Revit.DB.GlobalParameter { Name = "Ceiling Height" });
 
-            var node = new ViewTemplate();
+            var node = new ProjectParameter();
 
-            Assert.Equal(new[] { "Plan Template" }, Names(node));
-            Assert.Equal($"Revit.Elements.ElementSelector.ByElementId({template.Id.IntegerValue})", Pick(node, "Plan Template"));
+            Assert.Equal(new[] { "Room Finish" }, Names(node));
+            Assert.Equal($"Revit.Elements.ElementSelector.ByElementId({parameter.Id.IntegerValue})", Pick(node, "Room Finish"));
         }
 
         [Fact]
-        public void LinkedFilesListTheExternalFileReferences()
+        public void LinksAndOriginListTheFileReferencesAndProjectLocations()
         {
             var document = Open();
             var link = document.Add(new RevitLinkType { Name = "Structure.rvt" });
             document.Add(new CADLinkType { Name = "Site.dwg" });
             document.Add(new Autodesk.Revit.DB.Material { Name = "Concrete" });
+            var location = document.Add(new Autodesk.Revit.DB.ProjectLocation { Name = "Internal" });
 
-            var node = new LinkedFile();
+            var links = new LinkedFile();
+            var origin = new Origin();
 
-            Assert.Equal(new[] { "Site.dwg", "Structure.rvt" }, Names(node));
-            Assert.Equal($"Revit.Elements.ElementSelector.ByElementId({link.Id.IntegerValue})", Pick(node, "Structure.rvt"));
+            Assert.Equal(new[] { "Site.dwg", "Structure.rvt" }, Names(links));
+            Assert.Equal($"Revit.Elements.ElementSelector.ByElementId({link.Id.IntegerValue})", Pick(links, "Structure.rvt"));
+            Assert.Equal(new[] { "Internal" }, Names(origin));
+            Assert.Equal($"Revit.Elements.ElementSelector.ByElementId({location.Id.IntegerValue})", Pick(origin, "Internal"));
         }
 
         [Fact]
@@ -94,6 +98,7 @@ namespace Orchid.E.Tests
         {
             Assert.DoesNotContain(string.Empty, Names(new Culture()));
             Assert.Contains(string.Empty, Names(new Country()));
+            Assert.Equal("\"de-DE\"", Pick(new Culture(), "de-DE"));
             Assert.Equal("\"de-DE\"", Pick(new Country(), "de-DE"));
         }
 
@@ -114,14 +119,27 @@ namespace Orchid.E.Tests
             Open();
             var printer = new Printer();
             var node = new Orchid.E.Common.Print.PaperSize();
+            var engine = new EngineController();
             Assert.Equal("\"Orchid_Test_Printer\"", Pick(printer, "Orchid_Test_Printer"));
 
-            new ConnectorModel(printer.OutPorts[0], node.InPorts[0]);
-            new EngineController().Run(printer, node);
+            var wire = new ConnectorModel(printer.OutPorts[0], node.InPorts[0]);
+            engine.Run(printer, node);
 
             Assert.Contains("A4", Names(node));
             Assert.Equal(Names(node).OrderBy(x => x), Names(node));
             Assert.Equal("\"A4\"", Pick(node, "A4"));
+
+            Pick(printer, "Orchid_Label_Printer");
+            engine.Run(printer, node);
+            Assert.Contains("Address", Names(node));
+            Assert.DoesNotContain("A4", Names(node));
+
+            wire.Delete();
+            engine.Run(printer, node);
+            Assert.Empty(node.Items);
+            new ConnectorModel(printer.OutPorts[0], node.InPorts[0]);
+            engine.Run(printer, node);
+            Assert.Contains("Address", Names(node));
         }
 
         [Fact]
@@ -155,7 +173,7 @@ namespace Orchid.E.Tests
         public void ParameterDefinitionsListTheDocumentsAndTheSharedParameterFilesDefinitions()
         {
             var document = Open();
-            document.Add(new ParameterElement { Name = "Room Finish" });
+            var parameter = document.Add(new ParameterElement { Name = "Room Finish" });
             document.Add(new SharedParameterElement { Name = "Fire Rating" });
             document.Application.SharedParametersFilename = Path.GetTempFileName();
             File.WriteAllLines(document.Application.SharedParametersFilename, new[]
@@ -167,8 +185,15 @@ namespace Orchid.E.Tests
                 "PARAM\t9a4d2b18-3c7e-4f01-8e6a-1b5f9c0d7e32\tFire Rating\tTEXT\t\t2\t1\t\t1",
             });
 
-            Assert.Equal(new[] { "Room Finish", "Fire Rating" }, Names(new ParameterDefinition()));
-            Assert.Equal(new[] { "Fire Rating", "Asset Tag", "Room Code" }, Names(new SharedParameterDefinition()));
+            var definitions = new ParameterDefinition();
+            var shared = new SharedParameterDefinition();
+
+            Assert.Equal(new[] { "Room Finish", "Fire Rating" }, Names(definitions));
+            Assert.Equal($"Orchid.RevitProject.Parameters.Definition.ById({parameter.Id.Value})", Pick(definitions, "Room Finish"));
+            Assert.Equal("Room Finish", Orchid.RevitProject.Parameters.Definition.ById(parameter.Id.Value).Name);
+            Assert.Equal(new[] { "Fire Rating", "Asset Tag", "Room Code" }, Names(shared));
+            Assert.Equal("Orchid.RevitProject.Parameters.Definition.ByGuid(\"9a4d2b18-3c7e-4f01-8e6a-1b5f9c0d7e32\")", Pick(shared, "Fire Rating"));
+            Assert.Equal("Fire Rating", Orchid.RevitProject.Parameters.Definition.ByGuid("9a4d2b18-3c7e-4f01-8e6a-1b5f9c0d7e32").Name);
         }
 
         [Fact]
@@ -177,14 +202,16 @@ namespace Orchid.E.Tests
             var document = Open();
             document.AddWorkset("Workset1", WorksetKind.UserWorkset);
             document.AddWorkset("Views \"Level 1\"", WorksetKind.ViewWorkset);
-            document.AddWorkset("Shared Levels and Grids", WorksetKind.UserWorkset);
+            var levels = document.AddWorkset("Shared Levels and Grids", WorksetKind.UserWorkset);
 
             var all = new Orchid.E.RevitProject.Common.Workset();
             var user = new UserWorkset();
 
             Assert.Equal(new[] { "Shared Levels and Grids", "Views \"Level 1\"", "Workset1" }, Names(all));
             Assert.Equal(new[] { "Shared Levels and Grids", "Workset1" }, Names(user));
-            Assert.IsType<Orchid.RevitProject.Common.Workset>(user.Items[0].Item);
+            Assert.Equal($"Orchid.RevitProject.Common.Workset.ById({levels.Id.IntegerValue})", Pick(all, "Shared Levels and Grids"));
+            Assert.Equal($"Orchid.RevitProject.Common.Workset.ById({levels.Id.IntegerValue})", Pick(user, "Shared Levels and Grids"));
+            Assert.Same(levels, Orchid.RevitProject.Common.Workset.ById(levels.Id.IntegerValue).WrappedType);
         }
     }
 }

@@ -1,6 +1,11 @@
 using System;
+using System.Xml;
 using Autodesk.Revit.DB;
+using Dynamo.Engine;
+using Dynamo.Graph;
+using Dynamo.Graph.Connectors;
 using Dynamo.Graph.Nodes;
+using Orchid.E.Common.Print;
 using Orchid.E.RevitMaterial;
 using Orchid.E.RevitProject.Elements;
 using Orchid.E.RevitProject.Parameters;
@@ -48,6 +53,8 @@ namespace Orchid.E.Tests
             Assert.Equal(-1, unpicked.SelectedIndex);
             Assert.Equal("null", Output(unpicked));
             Assert.Equal(new[] { "No Types Found" }, Names(new SharedParameterDefinition()));
+            Assert.Equal("null", Output(new SharedParameterDefinition()));
+            Assert.Equal("null", Output(new Orchid.E.RevitProject.Common.Workset { SelectedIndex = -1 }));
         }
 
         [Fact]
@@ -63,6 +70,25 @@ namespace Orchid.E.Tests
 
             Assert.Equal(new[] { "Cold Roof", "Warm Roof" }, Names(node));
             Assert.Equal(1, node.SelectedIndex);
+        }
+
+        [Fact]
+        public void PaperSizesAreCopiedWithTheirPrinterAndPick()
+        {
+            Open();
+            var printer = new Printer();
+            var node = new Orchid.E.Common.Print.PaperSize();
+            Pick(printer, "Orchid_Label_Printer");
+            new ConnectorModel(printer.OutPorts[0], node.InPorts[0]);
+            new EngineController().Run(printer, node);
+            Pick(node, "Address");
+
+            var copy = new Orchid.E.Common.Print.PaperSize();
+            copy.Deserialize(node.Serialize(new XmlDocument(), SaveContext.Copy), SaveContext.Copy);
+
+            Assert.Contains("Address", Names(copy));
+            Assert.Equal(Names(node), Names(copy));
+            Assert.Equal("\"Address\"", Output(copy));
         }
 
         [Fact]

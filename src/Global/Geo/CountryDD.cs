@@ -7,6 +7,7 @@ using Dynamo.Utilities;
 using JetBrains.Annotations;
 using Newtonsoft.Json;
 using Orchid.Notifications;
+using ProtoCore.AST.AssociativeAST;
 
 namespace Orchid.E.Common.Global
 {
@@ -53,6 +54,18 @@ namespace Orchid.E.Common.Global
 			Items = cultures.Select(x => new DynamoDropDownItem(x.Name, x)).ToObservableCollection();
 			SelectedIndex = 0;
 			return SelectionState.Done;
+		}
+
+		/// <inheritdoc />
+		public override IEnumerable<AssociativeNode> BuildOutputAst(List<AssociativeNode> inputAstNodes)
+		{
+			if (Items.Count == 0 || Items[0].Name == Notifications.DynamoExt.NoTypesFound || SelectedIndex == -1)
+			{
+				return new[] { AstFactory.BuildAssignment(GetAstIdentifierForOutputIndex(0), AstFactory.BuildNullNode()) };
+			}
+
+			var name = AstFactory.BuildStringNode(((CultureInfo)Items[SelectedIndex].Item).Name);
+			return new[] { AstFactory.BuildAssignment(GetAstIdentifierForOutputIndex(0), name) };
 		}
 	}
 }

@@ -1,3 +1,6 @@
+using System.Linq;
+using Autodesk.Revit.DB;
+
 namespace Orchid.RevitProject.Common
 {
     /// <summary>
@@ -19,5 +22,16 @@ namespace Orchid.RevitProject.Common
         /// Workset name.
         /// </summary>
         public string Name => WrappedType.Name;
+
+        /// <summary>
+        /// The current document's workset of that id.
+        /// </summary>
+        public static Workset ById(int id)
+        {
+            return new FilteredWorksetCollector(Document.InitProjectDocument())
+                .Where(x => x.Id.IntegerValue == id)
+                .Select(x => new Workset(x))
+                .FirstOrDefault();
+        }
     }
 }

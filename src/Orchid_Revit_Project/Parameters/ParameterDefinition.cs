@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -15,6 +16,8 @@ using Newtonsoft.Json;
 
 using Orchid.Notifications;
 using Orchid.RevitProject.Common;
+
+using ProtoCore.AST.AssociativeAST;
 
 namespace Orchid.E.RevitProject.Parameters
 {
@@ -92,6 +95,27 @@ namespace Orchid.E.RevitProject.Parameters
             SelectedIndex = 0;
 
             return SelectionState.Done;
+        }
+
+        #endregion
+
+        #region build output
+
+        /// <summary>
+        /// Build Ast node.
+        /// </summary>
+        /// <param name="inputAstNodes">Collection of <see cref="AssociativeNode" />.</param>
+        /// <returns>IEnumerable of <see cref="AssociativeNode" /></returns>
+        public override IEnumerable<AssociativeNode> BuildOutputAst(List<AssociativeNode> inputAstNodes)
+        {
+            AssociativeNode node = AstFactory.BuildNullNode();
+
+            if (SelectedIndex >= 0 && SelectedIndex < Items.Count && Items[SelectedIndex].Item is InternalDefinition definition)
+            {
+                node = AstFactory.BuildFunctionCall(new Func<long, object>(Orchid.RevitProject.Parameters.Definition.ById), new List<AssociativeNode> { AstFactory.BuildIntNode(definition.Id.Value) });
+            }
+
+            return new[] { AstFactory.BuildAssignment(GetAstIdentifierForOutputIndex(0), node) };
         }
 
         #endregion

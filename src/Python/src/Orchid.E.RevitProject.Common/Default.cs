@@ -6,6 +6,7 @@ using Newtonsoft.Json;
 using Orchid.E.Internals;
 using Orchid.Notifications;
 using Orchid.RevitProject.Common;
+using ProtoCore.AST.AssociativeAST;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -317,6 +318,8 @@ namespace Orchid.E.RevitProject.Common
                 return SelectionState.Done;
             }
         }
+
+        public override IEnumerable<AssociativeNode> BuildOutputAst(List<AssociativeNode> inputAstNodes) => Workset.BuildWorksetOutput(this);
     }
 
 
@@ -355,6 +358,21 @@ namespace Orchid.E.RevitProject.Common
 
                 return SelectionState.Done;
             }
+        }
+
+        public override IEnumerable<AssociativeNode> BuildOutputAst(List<AssociativeNode> inputAstNodes) => BuildWorksetOutput(this);
+
+        internal static IEnumerable<AssociativeNode> BuildWorksetOutput(DSDropDownBase node)
+        {
+            AssociativeNode workset = AstFactory.BuildNullNode();
+
+            if (node.SelectedIndex >= 0 && node.SelectedIndex < node.Items.Count && node.Items[node.SelectedIndex].Item is Orchid.RevitProject.Common.Workset picked)
+            {
+                var id = AstFactory.BuildIntNode(picked.WrappedType.Id.IntegerValue);
+                workset = AstFactory.BuildFunctionCall(new Func<int, object>(Orchid.RevitProject.Common.Workset.ById), new List<AssociativeNode> { id });
+            }
+
+            return new[] { AstFactory.BuildAssignment(node.GetAstIdentifierForOutputIndex(0), workset) };
         }
     }
 }
