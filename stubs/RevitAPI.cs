@@ -28,7 +28,7 @@ namespace Autodesk.Revit.DB
         public static bool operator !=(ElementId left, ElementId right) => !(left == right);
     }
 
-    public enum BuiltInCategory { INVALID = -1, OST_VolumeOfInterest = -2006000, OST_Revisions = -2008153 }
+    public enum BuiltInCategory { INVALID, OST_VolumeOfInterest, OST_Revisions }
 
     public class Category
     {
@@ -39,7 +39,7 @@ namespace Autodesk.Revit.DB
     public class Element
     {
         public ElementId Id { get; internal set; } = ElementId.InvalidElementId;
-        public virtual string Name { get; set; }
+        public string Name { get; set; }
         public Category Category { get; set; }
     }
 
