@@ -83,23 +83,31 @@ namespace Orchid.E.Tests
             document.Add(new CADLinkType { Name = "Site.dwg" });
             document.Add(new Autodesk.Revit.DB.Material { Name = "Concrete" });
             var location = document.Add(new Autodesk.Revit.DB.ProjectLocation { Name = "Internal" });
+            document.Add(new Autodesk.Revit.DB.ProjectLocation { Name = "Survey" });
 
             var links = new LinkedFile();
             var origin = new Origin();
 
             Assert.Equal(new[] { "Site.dwg", "Structure.rvt" }, Names(links));
             Assert.Equal($"Revit.Elements.ElementSelector.ByElementId({link.Id.IntegerValue})", Pick(links, "Structure.rvt"));
-            Assert.Equal(new[] { "Internal" }, Names(origin));
+            Assert.Equal(new[] { "Internal", "Survey" }, Names(origin));
             Assert.Equal($"Revit.Elements.ElementSelector.ByElementId({location.Id.IntegerValue})", Pick(origin, "Internal"));
+            Assert.Equal(Pick(links, "Structure.rvt"), Refresh(links));
+            Assert.Equal(Pick(origin, "Survey"), Refresh(origin));
         }
 
         [Fact]
         public void CulturesListTheMachinesCulturesAndHandOnTheName()
         {
-            Assert.DoesNotContain(string.Empty, Names(new Culture()));
-            Assert.Contains(string.Empty, Names(new Country()));
-            Assert.Equal("\"de-DE\"", Pick(new Culture(), "de-DE"));
-            Assert.Equal("\"de-DE\"", Pick(new Country(), "de-DE"));
+            var culture = new Culture();
+            var country = new Country();
+
+            Assert.DoesNotContain(string.Empty, Names(culture));
+            Assert.Contains(string.Empty, Names(country));
+            Assert.Equal("\"de-DE\"", Pick(culture, "de-DE"));
+            Assert.Equal("\"de-DE\"", Pick(country, "de-DE"));
+            Assert.Equal("\"de-DE\"", Refresh(culture));
+            Assert.Equal("\"de-DE\"", Refresh(country));
         }
 
         [Fact]
@@ -120,7 +128,7 @@ namespace Orchid.E.Tests
             var printer = new Printer();
             var node = new Orchid.E.Common.Print.PaperSize();
             var engine = new EngineController();
-            Assert.Equal("\"Orchid_Test_Printer\"", Pick(printer, "Orchid_Test_Printer"));
+            Assert.Equal(Pick(printer, "Orchid_Test_Printer"), Refresh(printer));
 
             var wire = new ConnectorModel(printer.OutPorts[0], node.InPorts[0]);
             engine.Run(printer, node);
@@ -165,8 +173,10 @@ namespace Orchid.E.Tests
 
             Assert.Equal(Enum.GetNames(typeof(Autodesk.Revit.DB.BuiltInParameter)).OrderBy(x => x), Names(all));
             Assert.Equal($"{(int)Autodesk.Revit.DB.BuiltInParameter.VIEW_SCALE}", Pick(all, "VIEW_SCALE"));
+            Assert.Equal($"{(int)Autodesk.Revit.DB.BuiltInParameter.VIEW_SCALE}", Refresh(all));
             Assert.Equal(25, template.Items.Count);
             Assert.Equal($"{(int)Autodesk.Revit.DB.BuiltInParameter.PLAN_VIEW_RANGE}", Pick(template, "Plan View Range"));
+            Assert.Equal($"{(int)Autodesk.Revit.DB.BuiltInParameter.PLAN_VIEW_RANGE}", Refresh(template));
         }
 
         [Fact]
@@ -194,6 +204,8 @@ namespace Orchid.E.Tests
             Assert.Equal(new[] { "Fire Rating", "Asset Tag", "Room Code" }, Names(shared));
             Assert.Equal("Orchid.RevitProject.Parameters.Definition.ByGuid(\"9a4d2b18-3c7e-4f01-8e6a-1b5f9c0d7e32\")", Pick(shared, "Fire Rating"));
             Assert.Equal("Fire Rating", Orchid.RevitProject.Parameters.Definition.ByGuid("9a4d2b18-3c7e-4f01-8e6a-1b5f9c0d7e32").Name);
+            Assert.Equal(Pick(definitions, "Fire Rating"), Refresh(definitions));
+            Assert.Equal(Pick(shared, "Room Code"), Refresh(shared));
         }
 
         [Fact]
@@ -212,6 +224,8 @@ namespace Orchid.E.Tests
             Assert.Equal($"Orchid.RevitProject.Common.Workset.ById({levels.Id.IntegerValue})", Pick(all, "Shared Levels and Grids"));
             Assert.Equal($"Orchid.RevitProject.Common.Workset.ById({levels.Id.IntegerValue})", Pick(user, "Shared Levels and Grids"));
             Assert.Same(levels, Orchid.RevitProject.Common.Workset.ById(levels.Id.IntegerValue).WrappedType);
+            Assert.Equal(Pick(all, "Workset1"), Refresh(all));
+            Assert.Equal(Pick(user, "Workset1"), Refresh(user));
         }
     }
 }

@@ -33,6 +33,13 @@ namespace Orchid.E.Tests
             return Output(node);
         }
 
+        /// <summary>Fills the node's list again, as Dynamo does when the list is opened, and gives its output.</summary>
+        public static string Refresh(DSDropDownBase node)
+        {
+            node.PopulateItems();
+            return Output(node);
+        }
+
         public static string Output(DSDropDownBase node)
         {
             var assignment = (BinaryExpressionNode)node.BuildOutputAst(new List<AssociativeNode>()).Single();

@@ -53,7 +53,7 @@ namespace Orchid.E.Common.Global
 
 			Items = cultures.Select(x => new DynamoDropDownItem(x.Name, x)).ToObservableCollection();
 			SelectedIndex = 0;
-			return SelectionState.Done;
+			return SelectionState.Restore;
 		}
 
 		/// <inheritdoc />

@@ -78,7 +78,7 @@ namespace Orchid.E.RevitProject.Parameters
 
             SelectedIndex = 0;
 
-            return SelectionState.Done;
+            return SelectionState.Restore;
         }
 
         #endregion

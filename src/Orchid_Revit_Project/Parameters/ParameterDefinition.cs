@@ -94,7 +94,7 @@ namespace Orchid.E.RevitProject.Parameters
 
             SelectedIndex = 0;
 
-            return SelectionState.Done;
+            return SelectionState.Restore;
         }
 
         #endregion

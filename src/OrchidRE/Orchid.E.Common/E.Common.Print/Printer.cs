@@ -40,7 +40,7 @@ namespace Orchid.E.Common.Print
 
             Items = items.Select(x => new CoreNodeModels.DynamoDropDownItem(x, x)).ToObservableCollection();
             SelectedIndex = 0;
-            return SelectionState.Done;
+            return SelectionState.Restore;
         }
 
         public override IEnumerable<AssociativeNode> BuildOutputAst(List<AssociativeNode> inputAstNodes)

@@ -315,7 +315,7 @@ namespace Orchid.E.RevitProject.Common
 
                 SelectedIndex = 0;
 
-                return SelectionState.Done;
+                return SelectionState.Restore;
             }
         }
 
@@ -356,7 +356,7 @@ namespace Orchid.E.RevitProject.Common
 
                 SelectedIndex = 0;
 
-                return SelectionState.Done;
+                return SelectionState.Restore;
             }
         }
 

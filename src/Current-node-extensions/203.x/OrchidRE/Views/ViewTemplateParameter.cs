@@ -45,7 +45,7 @@ namespace Orchid.E.RevitProject.Views
 
             SelectedIndex       = 0;
 
-            return SelectionState.Done;
+            return SelectionState.Restore;
         }
 
         public override IEnumerable<AssociativeNode> BuildOutputAst(List<AssociativeNode> inputAstNodes)

@@ -39,7 +39,7 @@ namespace Orchid.E.Common
 
             Items = allCultures.Select(x => new DynamoDropDownItem(x.Name, x.Name)).ToObservableCollection();
             SelectedIndex = 0;
-            return SelectionState.Done;
+            return SelectionState.Restore;
         }
 
         public override IEnumerable<AssociativeNode> BuildOutputAst(List<AssociativeNode> inputAstNodes)

@@ -53,7 +53,7 @@ namespace Orchid.E.RevitProject.Common
 
             Items = elements.OrderBy(x => x.Name).Select(x => new DynamoDropDownItem(x.Name, x)).ToObservableCollection();
             SelectedIndex = 0;
-            return SelectionState.Done;
+            return SelectionState.Restore;
         }
 
         public override IEnumerable<AssociativeNode> BuildOutputAst(List<AssociativeNode> inputAstNodes)

@@ -56,7 +56,7 @@ namespace Orchid.E.RevitProject.Common
 
             SelectedIndex = 0;
 
-            return SelectionState.Done;
+            return SelectionState.Restore;
         }
 
         public override IEnumerable<AssociativeNode> BuildOutputAst(List<AssociativeNode> inputAstNodes)
