@@ -59,6 +59,11 @@ namespace Orchid.E.Tests
 
             Assert.Equal(new[] { "Acoustic Tile", "Plaster" }, Names(node));
             Assert.Equal($"Revit.Elements.ElementSelector.ByElementId({second.Id.IntegerValue})", Pick(node, "Plaster"));
+
+            document.Add(new Autodesk.Revit.DB.Structure.RebarHookType { Name = "Standard - 90 deg." });
+            var hooks = new RebarHookTypes();
+            Assert.Equal(new[] { "NONE", "Standard - 90 deg." }, Names(hooks));
+            Assert.Equal("null", Pick(hooks, "NONE"));
         }
 
         [Fact]
@@ -154,6 +159,7 @@ namespace Orchid.E.Tests
         public void PdfExportSettingsHandOnACallThatGivesTheSetting()
         {
             var document = Open();
+            Assert.Equal("null", Output(new Orchid.E.Common.PDFexport.Setting()));
             document.Add(new ExportPDFSettings { Name = "A1 Sheets" });
             var setting = document.Add(new ExportPDFSettings { Name = "A3 Sheets" });
             document.Add(new PrintSetting { Name = "A3 Landscape" });
@@ -226,6 +232,12 @@ namespace Orchid.E.Tests
             Assert.Same(levels, Orchid.RevitProject.Common.Workset.ById(levels.Id.IntegerValue).WrappedType);
             Assert.Equal(Pick(all, "Workset1"), Refresh(all));
             Assert.Equal(Pick(user, "Workset1"), Refresh(user));
+        }
+
+        /// <summary>Rebar hook types, a list that the base class gives a "NONE" item.</summary>
+        public class RebarHookTypes : Orchid.E.Internals.RevitElementByClassDD
+        {
+            public RebarHookTypes() : base("HookType", typeof(Autodesk.Revit.DB.Structure.RebarHookType)) { }
         }
     }
 }

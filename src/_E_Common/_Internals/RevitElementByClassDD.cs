@@ -60,14 +60,14 @@ namespace Orchid.E.Internals
                     {
                         Items.Add(new DynamoDropDownItem(Notifications.DynamoExt.None, null));
                     }
-                    Items = elements.OrderBy(x => x.Name).Select(x => new DynamoDropDownItem(x.Name, x)).ToObservableCollection();
+                    Items = Items.Concat(elements.OrderBy(x => x.Name).Select(x => new DynamoDropDownItem(x.Name, x))).ToObservableCollection();
                 }
             }
         }
 
         public override IEnumerable<AssociativeNode> BuildOutputAst(List<AssociativeNode> inputAstNodes)
         {
-            if ((Items.Count == 0 || (Items[0].Name == Notifications.DynamoExt.NoTypesFound))|| SelectedIndex == -1)
+            if ((Items.Count == 0 || (Items[0].Name == Notifications.DynamoExt.NoTypesFound))|| SelectedIndex == -1 || Items[SelectedIndex].Item == null)
             {
                 return new[]
                 {

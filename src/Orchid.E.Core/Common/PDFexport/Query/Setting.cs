@@ -60,7 +60,7 @@ namespace Orchid.E.Common.PDFexport
         {
             var input = BuildNullNode();
 
-            if (SelectedIndex < 0 || SelectedIndex >= Items.Count)
+            if (SelectedIndex < 0 || SelectedIndex >= Items.Count || Items[SelectedIndex].Item == null)
             {
                 return new[] { BuildAssignment(GetAstIdentifierForOutputIndex(0), input) };
             }
