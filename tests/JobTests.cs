@@ -153,6 +153,10 @@ namespace Orchid.E.Tests
             new ConnectorModel(printer.OutPorts[0], node.InPorts[0]);
             engine.Run(printer, node);
             Assert.Contains("Address", Names(node));
+
+            printer.SelectedIndex = -1;
+            engine.Run(printer, node);
+            Assert.Empty(node.Items);
         }
 
         [Fact]

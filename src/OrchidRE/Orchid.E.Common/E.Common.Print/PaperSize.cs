@@ -73,7 +73,7 @@ namespace Orchid.E.Common.Print
 
             if (data == null) return null;
             var o = data.IsCollection ? data.GetElements().FirstOrDefault() : data.Data;
-            var str = o.ToString();
+            var str = o?.ToString();
 
             return str ?? null;
         }
