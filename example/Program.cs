@@ -64,7 +64,7 @@ namespace Orchid.E.Example
                 }
 
                 node.SelectedIndex = args.Length > 1 ? int.Parse(args[1]) : 0;
-                if (node.SelectedIndex >= node.Items.Count)
+                if (node.SelectedIndex < -1 || node.SelectedIndex >= node.Items.Count)
                 {
                     Console.Error.WriteLine($"No item [{node.SelectedIndex}]: the node lists {node.Items.Count}.");
                     return 1;
