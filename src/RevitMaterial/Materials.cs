@@ -19,7 +19,6 @@ namespace Orchid.E.RevitMaterial
     public class PhysicalPropertySet : RevitElementByListDD
     {
         private const string OutputName = "PropertySet";
-        // node implementation
         internal static IEnumerable<Element> Collection()
         {
             Autodesk.Revit.DB.Document document = Orchid.RevitProject.Common.Document.InitGenericDocument();
@@ -45,7 +44,6 @@ namespace Orchid.E.RevitMaterial
     public class ThermalPropertySet : RevitElementByListDD
     {
         private const string OutputName = "PropertySet";
-        // node implementation
         internal static IEnumerable<Element> Collection()
         {
             Autodesk.Revit.DB.Document document = Orchid.RevitProject.Common.Document.InitGenericDocument();
@@ -71,7 +69,6 @@ namespace Orchid.E.RevitMaterial
     public class Material : RevitElementByClassDD
     {
         private const string OutputName = "Material";
-        // node implementation
         public Material() : base(OutputName, typeof(Autodesk.Revit.DB.Material)) { }
         [JsonConstructor]
         public Material(IEnumerable<PortModel> inPorts, IEnumerable<PortModel> outPorts)
@@ -86,7 +83,6 @@ namespace Orchid.E.RevitMaterial
     public class Appearance : RevitElementByClassDD
     {
         private const string OutputName = "Appearance";
-        // node implementation
         public Appearance() : base(OutputName, typeof(AppearanceAssetElement)) { }
         [JsonConstructor]
         public Appearance(IEnumerable<PortModel> inPorts, IEnumerable<PortModel> outPorts)
@@ -101,7 +97,6 @@ namespace Orchid.E.RevitMaterial
     public class MaterialAspect : StringToEnumerationDD
     {
         private const string OutputName = "Enum";
-        // node implementation
         internal static Dictionary<string, object> CustomEnums()
         {
             return new Dictionary<string, object>()
@@ -124,7 +119,6 @@ namespace Orchid.E.RevitMaterial
     public class AssetSchema : StringDD
     {
         private const string OutputName = "Schema";
-        // node implementation
         internal static Dictionary<string, object> CustomEnums()
         {
             return new Dictionary<string, object>()
@@ -162,7 +156,6 @@ namespace Orchid.E.RevitMaterial
     public class TransparencyRefraction : DoubleDD
     {
         private const string OutputName = "Refraction";
-        // node implementation
         internal static Dictionary<string, object> CustomEnums()
         {
             return new Dictionary<string, object>()
@@ -191,7 +184,6 @@ namespace Orchid.E.RevitMaterial
     public class SelfIlluminationLuminance : DoubleDD
     {
         private const string OutputName = "Luminance";
-        // node implementation
         internal static Dictionary<string, object> CustomEnums()
         {
             return new Dictionary<string, object>()
@@ -224,7 +216,6 @@ namespace Orchid.E.RevitMaterial
     public class SelfIlluminationColorTemperatur : DoubleDD
     {
         private const string OutputName = "ColorTemperature";
-        // node implementation
         internal static Dictionary<string, object> CustomEnums()
         {
             return new Dictionary<string, object>()
@@ -255,7 +246,6 @@ namespace Orchid.E.RevitMaterial
     public class PhysicalBehavior : EnumerationDD
     {
         private const string OutputName = "Enum";
-        // node implementation
         public PhysicalBehavior() : base(OutputName, typeof(Autodesk.Revit.DB.StructuralBehavior)) { }
         [JsonConstructor]
         public PhysicalBehavior(IEnumerable<PortModel> inPorts, IEnumerable<PortModel> outPorts)
@@ -270,7 +260,6 @@ namespace Orchid.E.RevitMaterial
     public class PhysicalType : EnumerationDD
     {
         private const string OutputName = "Enum";
-        // node implementation
         public PhysicalType() : base(OutputName, typeof(Autodesk.Revit.DB.StructuralAssetClass)) { }
         [JsonConstructor]
         public PhysicalType(IEnumerable<PortModel> inPorts, IEnumerable<PortModel> outPorts)
@@ -285,7 +274,6 @@ namespace Orchid.E.RevitMaterial
     public class WoodConstruction : IntegerDD
     {
         private const string OutputName = "Construction";
-        // node implementation
         internal static Dictionary<string, object> CustomEnums()
         {
             return new Dictionary<string, object>()
@@ -311,7 +299,6 @@ namespace Orchid.E.RevitMaterial
     public class ThermalType : EnumerationDD
     {
         private const string OutputName = "Enum";
-        // node implementation
         public ThermalType() : base(OutputName, typeof(Autodesk.Revit.DB.ThermalMaterialType)) { }
         [JsonConstructor]
         public ThermalType(IEnumerable<PortModel> inPorts, IEnumerable<PortModel> outPorts)

@@ -18,7 +18,6 @@ namespace Orchid.E.RevitProject.Schedules
     public class Schedule : RevitElementByClassDD
     {
         private const string OutputName = "Schedule";
-        // node implementation
         public Schedule() : base(OutputName, typeof(Autodesk.Revit.DB.ViewSchedule)) { }
         [JsonConstructor]
         public Schedule(IEnumerable<PortModel> inPorts, IEnumerable<PortModel> outPorts)
@@ -33,7 +32,6 @@ namespace Orchid.E.RevitProject.Schedules
     public class ScheduleFooterType : EnumerationDD
     {
         private const string OutputName = "Enum";
-        // node implementation
         public ScheduleFooterType() : base(OutputName, typeof(Orchid.RevitProject.Schedules.ScheduleFooter)) { }
         [JsonConstructor]
         public ScheduleFooterType(IEnumerable<PortModel> inPorts, IEnumerable<PortModel> outPorts)

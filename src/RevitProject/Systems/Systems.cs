@@ -20,7 +20,6 @@ namespace Orchid.E.RevitProject.Systems
     public class MEPSystem : RevitElementByClassDD
     {
         private const string OutputName = "System";
-        // node implementation
         public MEPSystem() : base(OutputName, typeof(Autodesk.Revit.DB.MEPSystem)) { }
         [JsonConstructor]
         public MEPSystem(IEnumerable<PortModel> inPorts, IEnumerable<PortModel> outPorts)
@@ -35,7 +34,6 @@ namespace Orchid.E.RevitProject.Systems
     public class MEPSystemType : RevitElementByClassDD
     {
         private const string OutputName = "SystemType";
-        // node implementation
         public MEPSystemType() : base(OutputName, typeof(Autodesk.Revit.DB.MEPSystemType)) { }
         [JsonConstructor]
         public MEPSystemType(IEnumerable<PortModel> inPorts, IEnumerable<PortModel> outPorts)
@@ -50,7 +48,6 @@ namespace Orchid.E.RevitProject.Systems
     public class MEPSystemClass : EnumerationDD
     {
         private const string OutputName = "Enum";
-        // node implementation
         public MEPSystemClass() : base(OutputName, typeof(Autodesk.Revit.DB.MEPSystemClassification)) { }
         [JsonConstructor]
         public MEPSystemClass(IEnumerable<PortModel> inPorts, IEnumerable<PortModel> outPorts)
@@ -65,7 +62,6 @@ namespace Orchid.E.RevitProject.Systems
     public class PartType : EnumerationDD
     {
         private const string OutputName = "Enum";
-        // node implementation
         public PartType() : base(OutputName, typeof(Autodesk.Revit.DB.PartType)) { }
         [JsonConstructor]
         public PartType(IEnumerable<PortModel> inPorts, IEnumerable<PortModel> outPorts)
@@ -80,7 +76,6 @@ namespace Orchid.E.RevitProject.Systems
     public class DuctSystemType : EnumerationDD
     {
         private const string OutputName = "Enum";
-        // node implementation
         public DuctSystemType() : base(OutputName, typeof(Autodesk.Revit.DB.Mechanical.DuctSystemType)) { }
         [JsonConstructor]
         public DuctSystemType(IEnumerable<PortModel> inPorts, IEnumerable<PortModel> outPorts)
@@ -95,7 +90,6 @@ namespace Orchid.E.RevitProject.Systems
     public class PipeSystemType : EnumerationDD
     {
         private const string OutputName = "Enum";
-        // node implementation
         public PipeSystemType() : base(OutputName, typeof(Autodesk.Revit.DB.Plumbing.PipeSystemType)) { }
         [JsonConstructor]
         public PipeSystemType(IEnumerable<PortModel> inPorts, IEnumerable<PortModel> outPorts)
@@ -110,7 +104,6 @@ namespace Orchid.E.RevitProject.Systems
     public class ElectricalSystemType : EnumerationDD
     {
         private const string OutputName = "Enum";
-        // node implementation
         public ElectricalSystemType() : base(OutputName, typeof(Autodesk.Revit.DB.Electrical.ElectricalSystemType)) { }
         [JsonConstructor]
         public ElectricalSystemType(IEnumerable<PortModel> inPorts, IEnumerable<PortModel> outPorts)
