@@ -30,9 +30,9 @@ namespace Orchid.E.Common.Global
         {
             Items.Clear();
 
-            var TimeZones = TimeZoneInfo.GetSystemTimeZones();
+            var timeZones = TimeZoneInfo.GetSystemTimeZones();
 
-            if (!TimeZones.Any())
+            if (!timeZones.Any())
             {
                 Items.Add(new DynamoDropDownItem(Notifications.DynamoExt.NoTypesFound, null));
 
@@ -42,7 +42,7 @@ namespace Orchid.E.Common.Global
             }
             else
             {
-                Items = TimeZones.Select(x => new DynamoDropDownItem(x.Id, x)).ToObservableCollection();
+                Items = timeZones.Select(x => new DynamoDropDownItem(x.Id, x)).ToObservableCollection();
 
                 SelectedIndex = 0;
 
@@ -60,18 +60,18 @@ namespace Orchid.E.Common.Global
                 }
             }
 
-            var input = BuildNullNode();
+            var output = BuildNullNode();
 
             if (SelectedIndex < 0 || SelectedIndex >= Items.Count)
             {
-                return new[] { BuildAssignment(GetAstIdentifierForOutputIndex(0), input) };
+                return new[] { BuildAssignment(GetAstIdentifierForOutputIndex(0), output) };
             }
 
             var id = BuildStringNode(Items[SelectedIndex].Name);
 
-            input = BuildFunctionCall(new Func<string, object>(Orchid.Common.Global.TimeZone.ById), new List<AssociativeNode> { id });
+            output = BuildFunctionCall(new Func<string, object>(Orchid.Common.Global.TimeZone.ById), new List<AssociativeNode> { id });
 
-            return new[] { BuildAssignment(GetAstIdentifierForOutputIndex(0), input) };
+            return new[] { BuildAssignment(GetAstIdentifierForOutputIndex(0), output) };
         }
     }
 }

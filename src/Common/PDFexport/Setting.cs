@@ -31,12 +31,12 @@ namespace Orchid.E.Common.PDFexport
         {
             Items.Clear();
 
-            var RevitDocument = Revit.Application.Document.Current;
-            var Document = Orchid.RevitProject.Common.Document.InitProjectDocument(RevitDocument);
+            var revitDocument = Revit.Application.Document.Current;
+            var document = Orchid.RevitProject.Common.Document.InitProjectDocument(revitDocument);
 
-            ElementClassFilter FamilyType = new ElementClassFilter(typeof(Autodesk.Revit.DB.ExportPDFSettings));
-            FilteredElementCollector collector = new FilteredElementCollector(Document);
-            var settings = collector.WherePasses(FamilyType).ToList();
+            ElementClassFilter filter = new ElementClassFilter(typeof(Autodesk.Revit.DB.ExportPDFSettings));
+            FilteredElementCollector collector = new FilteredElementCollector(document);
+            var settings = collector.WherePasses(filter).ToList();
 
             if (!settings.Any())
             {
@@ -58,19 +58,19 @@ namespace Orchid.E.Common.PDFexport
 
         public override IEnumerable<AssociativeNode> BuildOutputAst(List<AssociativeNode> inputAstNodes)
         {
-            var input = BuildNullNode();
+            var output = BuildNullNode();
 
             if (SelectedIndex < 0 || SelectedIndex >= Items.Count || Items[SelectedIndex].Item == null)
             {
-                return new[] { BuildAssignment(GetAstIdentifierForOutputIndex(0), input) };
+                return new[] { BuildAssignment(GetAstIdentifierForOutputIndex(0), output) };
             }
 
             var id = ((Autodesk.Revit.DB.Element)Items[SelectedIndex].Item).Id;
             var longID = BuildIntNode(id.Value);
 
-            input = BuildFunctionCall(new Func<long, object>(Orchid.Common.PDFexport.ById), new List<AssociativeNode> { longID });
+            output = BuildFunctionCall(new Func<long, object>(Orchid.Common.PDFexport.ById), new List<AssociativeNode> { longID });
 
-            return new[] { BuildAssignment(GetAstIdentifierForOutputIndex(0), input) };
+            return new[] { BuildAssignment(GetAstIdentifierForOutputIndex(0), output) };
         }
     }
 }

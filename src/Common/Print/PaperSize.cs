@@ -73,9 +73,7 @@ namespace Orchid.E.Common.Print
 
             if (data == null) return null;
             var o = data.IsCollection ? data.GetElements().FirstOrDefault() : data.Data;
-            var str = o?.ToString();
-
-            return str ?? null;
+            return o?.ToString();
         }
 
         protected override SelectionState PopulateItemsCore(string currentSelection)
@@ -90,16 +88,16 @@ namespace Orchid.E.Common.Print
             var printManager = doc.PrintManager;
             printManager.SelectNewPrintDriver(input);
 
-            var sizeNames = printManager.PaperSizes.OfType<Autodesk.Revit.DB.PaperSize>().Select(x => x);
+            var paperSizes = printManager.PaperSizes.OfType<Autodesk.Revit.DB.PaperSize>();
 
-            if (!sizeNames.Any())
+            if (!paperSizes.Any())
             {
                 Items.Add(new CoreNodeModels.DynamoDropDownItem(DynamoExt.NoTypesFound, null));
                 SelectedIndex = 0;
                 return SelectionState.Restore;
             }
 
-            Items = sizeNames
+            Items = paperSizes
                 .OrderBy(x => x.Name)
                 .Select(x => new CoreNodeModels.DynamoDropDownItem(x.Name, x.Name)).ToObservableCollection();
             SelectedIndex = 0;
@@ -108,21 +106,21 @@ namespace Orchid.E.Common.Print
 
         public override IEnumerable<AssociativeNode> BuildOutputAst(List<AssociativeNode> inputAstNodes)
         {
-            AssociativeNode index = AstFactory.BuildNullNode();
+            AssociativeNode paperSize = AstFactory.BuildNullNode();
             if (SelectedIndex >= 0 && SelectedIndex < Items.Count)
             {
-                index = AstFactory.BuildStringNode((string)Items[SelectedIndex].Item);
+                paperSize = AstFactory.BuildStringNode((string)Items[SelectedIndex].Item);
 
                 return new[]
                 {
                     AstFactory.BuildAssignment(
                         GetAstIdentifierForOutputIndex(0),
-                        index)
+                        paperSize)
                 };
             }
 
             return new[]
-            {AstFactory.BuildAssignment(GetAstIdentifierForOutputIndex(0), index)};
+            {AstFactory.BuildAssignment(GetAstIdentifierForOutputIndex(0), paperSize)};
         }
 
         public static int GetIndex(string index)

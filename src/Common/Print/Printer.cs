@@ -55,13 +55,13 @@ namespace Orchid.E.Common.Print
                 };
             }
 
-            var index = AstFactory.BuildStringNode((string)Items[SelectedIndex].Item);
+            var printer = AstFactory.BuildStringNode((string)Items[SelectedIndex].Item);
 
             return new[]
             {
                 AstFactory.BuildAssignment(
                     GetAstIdentifierForOutputIndex(0),
-                    index)
+                    printer)
             };
         }
     }

@@ -24,8 +24,8 @@ namespace Orchid.E.RevitProject.Common
         const string OutputName = "Location";
         internal static IEnumerable<Element> Collection()
         {
-            var d = Orchid.RevitProject.Common.Document.InitProjectDocument();
-            return d.ProjectLocations.Cast<Element>();
+            var document = Orchid.RevitProject.Common.Document.InitProjectDocument();
+            return document.ProjectLocations.Cast<Element>();
         }
 
         public ProjectLocation() : base(OutputName, Collection()) { }
@@ -45,9 +45,9 @@ namespace Orchid.E.RevitProject.Common
         const string OutputName = "Revision";
         internal static IEnumerable<Element> Collection()
         {
-            var d = Orchid.RevitProject.Common.Document.InitProjectDocument();
-            var f = new ElementCategoryFilter(BuiltInCategory.OST_Revisions);
-            return new FilteredElementCollector(d).WherePasses(f).WhereElementIsNotElementType();
+            var document = Orchid.RevitProject.Common.Document.InitProjectDocument();
+            var filter = new ElementCategoryFilter(BuiltInCategory.OST_Revisions);
+            return new FilteredElementCollector(document).WherePasses(filter).WhereElementIsNotElementType();
         }
         public Revision() : base(OutputName, Collection()) { }
 
@@ -298,10 +298,10 @@ namespace Orchid.E.RevitProject.Common
         {
             Items.Clear();
 
-            var d = Orchid.RevitProject.Common.Document.InitProjectDocument();
-            var c = new FilteredWorksetCollector(d).OfKind(WorksetKind.UserWorkset).Select(x => new Orchid.RevitProject.Common.Workset(x));
+            var document = Orchid.RevitProject.Common.Document.InitProjectDocument();
+            var worksets = new FilteredWorksetCollector(document).OfKind(WorksetKind.UserWorkset).Select(x => new Orchid.RevitProject.Common.Workset(x));
 
-            if (!c.Any())
+            if (!worksets.Any())
             {
                 Items.Add(new DynamoDropDownItem(DynamoExt.NoTypesFound, null));
                 SelectedIndex = 0;
@@ -309,7 +309,7 @@ namespace Orchid.E.RevitProject.Common
             }
             else
             {
-                Items = c.OrderBy(x => x.Name)
+                Items = worksets.OrderBy(x => x.Name)
                     .Select(x => new DynamoDropDownItem(x.Name, x))
                     .ToObservableCollection();
 
@@ -339,10 +339,10 @@ namespace Orchid.E.RevitProject.Common
         {
             Items.Clear();
 
-            var d = Orchid.RevitProject.Common.Document.InitProjectDocument();
-            var c = new FilteredWorksetCollector(d).OrderBy(x => x.Kind).Select(x => new Orchid.RevitProject.Common.Workset(x));
+            var document = Orchid.RevitProject.Common.Document.InitProjectDocument();
+            var worksets = new FilteredWorksetCollector(document).OrderBy(x => x.Kind).Select(x => new Orchid.RevitProject.Common.Workset(x));
 
-            if (!c.Any())
+            if (!worksets.Any())
             {
                 Items.Add(new DynamoDropDownItem(DynamoExt.NoTypesFound, null));
                 SelectedIndex = 0;
@@ -350,7 +350,7 @@ namespace Orchid.E.RevitProject.Common
             }
             else
             {
-                Items = c.OrderBy(x => x.Name)
+                Items = worksets.OrderBy(x => x.Name)
                     .Select(x => new DynamoDropDownItem(x.Name, x))
                     .ToObservableCollection();
 

@@ -39,9 +39,9 @@ namespace Orchid.E.RevitProject.Common
         protected override SelectionState PopulateItemsCore(string currentSelection)
         {
             Items.Clear();
-            Autodesk.Revit.DB.Document _document = Orchid.RevitProject.Common.Document.Current.WrappedType;
-            var ids = ExternalFileUtils.GetAllExternalFileReferences(_document);
-            var elements = ids.Select(x => _document.GetElement(x));
+            Autodesk.Revit.DB.Document document = Orchid.RevitProject.Common.Document.Current.WrappedType;
+            var ids = ExternalFileUtils.GetAllExternalFileReferences(document);
+            var elements = ids.Select(x => document.GetElement(x));
 
             if (!elements.Any())
             {

@@ -40,11 +40,11 @@ namespace Orchid.E.RevitProject.Common
         {
             Items.Clear();
 
-            Autodesk.Revit.DB.Document _document = Orchid.RevitProject.Common.Document.Current.WrappedType;
+            Autodesk.Revit.DB.Document document = Orchid.RevitProject.Common.Document.Current.WrappedType;
 
-            List<Autodesk.Revit.DB.ProjectLocation> location = _document.ProjectLocations.Cast<Autodesk.Revit.DB.ProjectLocation>().ToList();
+            List<Autodesk.Revit.DB.ProjectLocation> locations = document.ProjectLocations.Cast<Autodesk.Revit.DB.ProjectLocation>().ToList();
 
-            if (!location.Any())
+            if (!locations.Any())
             {
                 Items.Add(new DynamoDropDownItem(DynamoExt.NoTypesFound, null));
 
@@ -52,7 +52,7 @@ namespace Orchid.E.RevitProject.Common
                 return SelectionState.Restore;
             }
 
-            Items = location.Select(x => new DynamoDropDownItem(x.Name, x)).ToObservableCollection();
+            Items = locations.Select(x => new DynamoDropDownItem(x.Name, x)).ToObservableCollection();
 
             SelectedIndex = 0;
 
@@ -66,11 +66,11 @@ namespace Orchid.E.RevitProject.Common
                 return new[] { AstFactory.BuildAssignment(GetAstIdentifierForOutputIndex(0), AstFactory.BuildNullNode()) };
             }
 
-            var link = (Element)Items[SelectedIndex].Item;
-            int linkID = link.Id.IntegerValue;
-            var linkElement = AstFactory.BuildFunctionCall("Revit.Elements.ElementSelector", "ByElementId",
-            new List<AssociativeNode> { AstFactory.BuildIntNode(linkID) });
-            return new[] { AstFactory.BuildAssignment(GetAstIdentifierForOutputIndex(0), linkElement) };
+            var location = (Element)Items[SelectedIndex].Item;
+            int locationID = location.Id.IntegerValue;
+            var locationElement = AstFactory.BuildFunctionCall("Revit.Elements.ElementSelector", "ByElementId",
+            new List<AssociativeNode> { AstFactory.BuildIntNode(locationID) });
+            return new[] { AstFactory.BuildAssignment(GetAstIdentifierForOutputIndex(0), locationElement) };
 
         }
     }

@@ -74,14 +74,14 @@ namespace Orchid.E.RevitProject.Parameters
 
             Autodesk.Revit.DB.Document document = Orchid.RevitProject.Common.Document.InitGenericDocument(doc: null);
 
-            DefinitionFile resource = document.Application.OpenSharedParameterFile();
+            DefinitionFile file = document.Application.OpenSharedParameterFile();
 
-            IEnumerable<DefinitionGroup> groups = resource == null
+            IEnumerable<DefinitionGroup> groups = file == null
                                                       ? Enumerable.Empty<DefinitionGroup>()
-                                                      : resource.Groups.Select(x => x);
+                                                      : file.Groups;
 
             IEnumerable<Definition> definitions = groups.Select(x => x.Definitions)
-                                                        .SelectMany(x => x.Select(y => y));
+                                                        .SelectMany(x => x);
 
             if (!definitions.Any())
             {

@@ -18,9 +18,9 @@ namespace Orchid.E.RevitProject.Views
         const string OutputName = "View";
         internal static IEnumerable<Element> Collection()
         {
-            var d = Orchid.RevitProject.Common.Document.InitProjectDocument();
-            var f = new ElementClassFilter(typeof(Autodesk.Revit.DB.View));
-            return new FilteredElementCollector(d).WherePasses(f)
+            var document = Orchid.RevitProject.Common.Document.InitProjectDocument();
+            var filter = new ElementClassFilter(typeof(Autodesk.Revit.DB.View));
+            return new FilteredElementCollector(document).WherePasses(filter)
                 .OfType<Autodesk.Revit.DB.View>()
                 .Where(x => x.Origin != null)
                 .Where(x => x.ViewType != Autodesk.Revit.DB.ViewType.SystemBrowser)

@@ -40,7 +40,7 @@ namespace Orchid.E.RevitProject.Views
             Items.Clear();
 
             var whitelist       = new List<string>() { "VIEW_SCALE_PULLDOWN_METRIC", "VIEW_SCALE", "VIEW_MODEL_DISPLAY_MODE", "VIEW_DETAIL_LEVEL", "VIEW_PARTS_VISIBILITY", "VIS_GRAPHICS_MODEL", "VIS_GRAPHICS_ANNOTATION", "VIS_GRAPHICS_ANALYTICAL_MODEL", "VIS_GRAPHICS_IMPORT", "VIS_GRAPHICS_FILTERS", "GRAPHIC_DISPLAY_OPTIONS_MODEL", "GRAPHIC_DISPLAY_OPTIONS_SHADOWS", "GRAPHIC_DISPLAY_OPTIONS_SKETCHY_LINES", "GRAPHIC_DISPLAY_OPTIONS_LIGHTING", "GRAPHIC_DISPLAY_OPTIONS_PHOTO_EXPOSURE", "VIEW_UNDERLAY_ORIENTATION", "PLAN_VIEW_RANGE", "PLAN_VIEW_NORTH", "VIEW_PHASE_FILTER", "VIEW_DISCIPLINE", "VIEW_SHOW_HIDDEN_LINES", "COLOR_SCHEME_LOCATION", "VIEW_SCHEMA_SETTING_FOR_BUILDING", "VIEW_SCHEMA_SETTING_FOR_SYSTEM_TEMPLATE", "VIEW_BACK_CLIPPING" };
-            var values          = whitelist.Select(x => (BuiltInParameter)Enum.Parse(typeof(BuiltInParameter), x)).Select(x => new DynamoDropDownItem(LabelUtils.GetLabelFor(x), ((int)x))).ToObservableCollection();
+            var values          = whitelist.Select(x => (BuiltInParameter)Enum.Parse(typeof(BuiltInParameter), x)).Select(x => new DynamoDropDownItem(LabelUtils.GetLabelFor(x), (int)x)).ToObservableCollection();
             Items               = values;
 
             SelectedIndex       = 0;
